@@ -1,0 +1,28 @@
+using UnityEngine;
+using Xunit;
+using static Play;
+
+public class ArenaTests
+{
+    [Fact]
+    public void CountdownFreezesTheTopsUntilGo()
+    {
+        Load("BastionScene");
+        Vector3 first = Position("CircleRingPrototype1"), second = Position("CircleRingPrototype2");
+        foreach (string count in new[] { "3", "2", "1" })
+        {
+            Run("hold w+up 1");
+            Assert.Equal(count, Text("CountdownText"));
+            Run("hold w+up 59");
+            Assert.Equal(count, Text("CountdownText"));
+            Assert.Equal(first, Position("CircleRingPrototype1"));
+            Assert.Equal(second, Position("CircleRingPrototype2"));
+        }
+        Run("wait 1");
+        Assert.Equal("Go!", Text("CountdownText"));
+        Run("hold w 30");
+        Assert.True(Position("CircleRingPrototype1").y > first.y);
+        Run("wait 15");
+        Assert.Equal("", Text("CountdownText"));
+    }
+}
