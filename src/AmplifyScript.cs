@@ -10,9 +10,6 @@ public class AmplifyScript : MonoBehaviour
 {
     GameObject Top1; //sets up the top to select
     GameObject Top2;
-    /// <summary>
-    /// Spawned is never set to true, so TimeCheck never despawns an untouched pickup.
-    /// </summary>
     bool Spawned; //checks if the effect is disabled
     bool noRedo; //stops the effect from being used multiple times before despawning
 
@@ -21,6 +18,7 @@ public class AmplifyScript : MonoBehaviour
         Top1 = GameObject.Find("TopMove"); //finds them by name
         Top2 = GameObject.Find("TopMove2");
 
+        Spawned = true;
         StartCoroutine(TimeCheck());
     }
 
@@ -66,7 +64,7 @@ public class AmplifyScript : MonoBehaviour
     IEnumerator TimeCheck()
     //checks if it is in time to stay
     {
-        // After 10 seconds this only checks Spawned.
+        // After 10 seconds an untouched pickup is still Spawned.
         yield return new WaitForSeconds(10);
 
         if (Spawned == true)

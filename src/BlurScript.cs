@@ -11,9 +11,6 @@ public class BlurScript : MonoBehaviour
     GameObject Top2;
     bool Top1Fast; //checks if first top is changed effect
     bool Top2Fast; //checks if seconds top is change effect
-    /// <summary>
-    /// Spawned is never set to true, so TimeCheck never removes the pickup.
-    /// </summary>
     bool Spawned; //checks if the effect is disabled
 
     void Start()
@@ -21,6 +18,7 @@ public class BlurScript : MonoBehaviour
         Top1 = GameObject.Find("TopMove"); //finds them by name
         Top2 = GameObject.Find("TopMove2");
 
+        Spawned = true;
         StartCoroutine(TimeCheck());
         
     }
@@ -49,12 +47,14 @@ public class BlurScript : MonoBehaviour
         {
             Debug.Log("Top1IsFast");
             StartCoroutine(Top1Speed());
+            Spawned = false;
 
         }
         else if (Collide.gameObject.tag == "Tops" && Collide.gameObject.name == "CircleRingPrototype2")
         {
             Debug.Log("Top2IsFast");
             StartCoroutine(Top2Speed());
+            Spawned = false;
 
         }
     }

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Logs the first top's summed velocity components each frame.
+/// Logs the absolute value of the first top's summed velocity components each frame.
 /// </summary>
 public class DamageScript : MonoBehaviour
 {
@@ -15,8 +15,7 @@ public class DamageScript : MonoBehaviour
 
         AffectedMovementSpeed = spinVelocity.x + spinVelocity.y;
      
-        // The result of Mathf.Abs is discarded, so the logged value keeps its sign.
-        Mathf.Abs(AffectedMovementSpeed);
+        AffectedMovementSpeed = Mathf.Abs(AffectedMovementSpeed);
         Debug.Log("The value is " + AffectedMovementSpeed);
     }
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Meant to reduce the second top's health when the first top touches it.
+/// Reduces the second top's health when the first top touches it.
 /// </summary>
 public class NewCollisionScript1 : MonoBehaviour 
 {
@@ -22,10 +22,8 @@ public class NewCollisionScript1 : MonoBehaviour
         if (Collider.gameObject.tag == "Tops" && Collider.gameObject.name == "CircleRingPrototype2")
         {
             print("Collided at last");
-            // This subtracts from a local copy only, so SpinScript's health is not changed. With
-            // speeds of 3 and -2, the product is -6, which would raise health if it were written
-            // back.
-            checkHealth -= movementSpeedX * movementSpeedY;
+            // With speeds of 3 and -2, the product is -6, which raises health.
+            GameObject.Find("CircleRingPrototype2").GetComponent<SpinScript>().SpinHealth -= movementSpeedX * movementSpeedY;
         }
 
         // Clamps the second top's stored health to zero on any trigger contact.

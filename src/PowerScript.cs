@@ -4,8 +4,8 @@ using UnityEngine;
 
 
 /// <summary>
-/// Freeze power: while Q is held and FreezeSelected is set, it toggles the second top's physics
-/// mode.
+/// Freeze power: while Q is held and FreezeSelected is set, it freezes the second top for 6
+/// seconds.
 /// </summary>
 public class PowerScript : MonoBehaviour
 {
@@ -18,10 +18,8 @@ public class PowerScript : MonoBehaviour
     {
         var speedX = Top1.GetComponent<NewMoveScript1>().MovementSpeedX;
         var speedY = Top1.GetComponent<NewMoveScript1>().MovementSpeedY;
-        // The second top is read through NewMoveScript1, so it must carry that component, or this
-        // throws.
-        var speed2X = Top2.GetComponent<NewMoveScript1>().MovementSpeedX;
-        var speed2Y = Top2.GetComponent<NewMoveScript1>().MovementSpeedY;
+        var speed2X = Top2.GetComponent<NewMoveScript2>().MovementSpeedX;
+        var speed2Y = Top2.GetComponent<NewMoveScript2>().MovementSpeedY;
         // The speed and damage values here are read but not used.
         var damage = Top1.GetComponentInChildren<CollisionScript>().Damage;
         var damage1 = Top2.GetComponentInChildren<CollisionScript1>().Damage;
@@ -29,8 +27,8 @@ public class PowerScript : MonoBehaviour
 
         if(Input.GetKey("q") && FreezeSelected == true)
         {
-            // Holding Q starts a new coroutine every frame, and each one changes the body again 6
-            // seconds later.
+            // Holding Q starts a new coroutine every frame, and each one releases the body 6 seconds
+            // later.
             StartCoroutine(FreezePower());
             
         }
@@ -41,9 +39,9 @@ public class PowerScript : MonoBehaviour
     }
     IEnumerator FreezePower()
     {
-        Top2.GetComponentInChildren<Rigidbody2D>().isKinematic = false;
-        yield return new WaitForSeconds(6);
         Top2.GetComponentInChildren<Rigidbody2D>().isKinematic = true;
+        yield return new WaitForSeconds(6);
+        Top2.GetComponentInChildren<Rigidbody2D>().isKinematic = false;
 
     }
 

@@ -34,8 +34,8 @@ public class ShieldScript : MonoBehaviour
         HealthBarRed = HealthBarRedHolder.transform.Find("HealthBar").GetComponent<Image>();
         HealthBarBlue = HealthBarBlueHolder.transform.Find("HealthBar").GetComponent<Image>();
 
-        // Started on spawn, but Spawned is never set here, so TimeCheck's despawn branch only runs
-        // if something else sets it true.
+        // Started on spawn; taking the pickup clears Spawned, so TimeCheck leaves a taken shield be.
+        Spawned = true;
         StartCoroutine("TimeCheck");
 
         
@@ -48,6 +48,7 @@ public class ShieldScript : MonoBehaviour
         if (Collide.gameObject.tag == "Tops" && Collide.gameObject.name == "CircleRingPrototype1")//if player 1's beyblade touches the shield
         {
             StartCoroutine("TopOneShield"); //Call coroutine TopOneShield
+            Spawned = false;
             // Only the sprite is hidden; the object must stay alive until the coroutine finishes,
             // and its trigger stays active, so a second touch starts another shield coroutine.
             this.GetComponent<SpriteRenderer>().enabled = false; //Disable sprite visibilty
@@ -55,6 +56,7 @@ public class ShieldScript : MonoBehaviour
         else if (Collide.gameObject.tag == "Tops" && Collide.gameObject.name == "CircleRingPrototype2") //if player 2's beyblade touches the shield
         {
             StartCoroutine("TopTwoShield"); //Call coroutine TopTwoShield
+            Spawned = false;
             this.GetComponent<SpriteRenderer>().enabled = false; //Disable sprite visibility
         }
     }

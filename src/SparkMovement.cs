@@ -8,8 +8,7 @@ public class SparkMovement : MonoBehaviour
     float YVal;
     void Start()
     {
-        // The range is 0.09 to 0.09, so X drift is always 0.09; only Y varies.
-        XVal = Random.Range(0.09f, 0.09f);
+        XVal = Random.Range(-0.09f, 0.09f);
         YVal = Random.Range(-0.09f, 0.09f);
     }
 

@@ -26,3 +26,19 @@ public class ArenaTests
         Assert.Equal("", Text("CountdownText"));
     }
 }
+
+public class FreezeTests
+{
+    [Fact]
+    public void QFreezesTheSecondTopForSixSeconds()
+    {
+        Battle();
+        Vector3 start = Position("CircleRingPrototype2");
+        Run("hold q 1");
+        Run("hold up 60");
+        Assert.Equal(start, Position("CircleRingPrototype2"));
+        Run("wait 300");
+        Run("hold up 30");
+        Assert.True(Position("CircleRingPrototype2").y > start.y);
+    }
+}
