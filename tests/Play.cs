@@ -79,4 +79,8 @@ static class Play
     }
 
     public static int Count(string screen, string name) => screen.Split('\n').Count(line => line.StartsWith(name + ":"));
+
+    // What the screen shows for the named object, or null where it shows nothing.
+    public static string Line(string screen, string name) =>
+        screen.Split('\n').Where(line => line.StartsWith(name + ": ")).Select(line => line.Substring(name.Length + 2).TrimEnd()).FirstOrDefault();
 }
