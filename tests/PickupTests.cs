@@ -34,3 +34,134 @@ public class PickupTests
         Assert.Null(GameObject.Find("Shield(Clone)"));
     }
 }
+
+public class PickupEffectTests
+{
+    [Fact]
+    public void AmplifyAddsFiftyDamageToTheTakerAndIsGoneTenSecondsLater()
+    {
+        Battle();
+        // Touching the second top keeps the hit window open, so the collision script's own reset
+        // does not clear Damage at once.
+        Place("CircleRingPrototype1", 4.5f, 0);
+        Spawn("Amplify", 4.5f, 0);
+        string screen = Run("wait 1");
+        Assert.Equal(50, Get<CollisionScript>("CircleRingPrototype1").Damage);
+        Assert.Null(Line(screen, "Amplify(Clone)"));
+        Run("wait 599");
+        Assert.NotNull(GameObject.Find("Amplify(Clone)"));
+        Run("wait 1");
+        Assert.Null(GameObject.Find("Amplify(Clone)"));
+    }
+
+    [Fact]
+    public void BlurRaisesTheTakersSpeedForEightSeconds()
+    {
+        Battle();
+        Spawn("Blur", 5, 0);
+        Run("wait 2");
+        Assert.Equal("Spinner Speed: 2000", Text("SpinnerSpeedText2"));
+        Run("wait 480");
+        Assert.Equal("Spinner Speed: 2000", Text("SpinnerSpeedText2"));
+        Run("wait 1");
+        Assert.Equal("Spinner Speed: 0", Text("SpinnerSpeedText2"));
+        Assert.Null(GameObject.Find("Blur(Clone)"));
+    }
+
+    [Fact]
+    public void FireBurnsBothTopsForFiveSeconds()
+    {
+        Battle();
+        float health1 = Spin("CircleRingPrototype1").SpinHealth, health2 = Spin("CircleRingPrototype2").SpinHealth;
+        Spawn("Fire", -5, 0);
+        Run("wait 1");
+        Assert.Equal(Color.yellow, Bar("HealthBarRed").color);
+        Assert.Equal(Color.yellow, Bar("HealthBarBlue").color);
+        Assert.Equal(new Color(0.5f, 0.2f, 0, 0.4f), Get<UnityEngine.UI.Image>("EffectPanel").color);
+        Assert.True(Get<UnityEngine.UI.Image>("EffectPanel").enabled);
+        Run("wait 300");
+        Assert.Equal(health1 - 301 * 110f / 60, Spin("CircleRingPrototype1").SpinHealth, 1);
+        Assert.Equal(health2 - 301 * 110f / 60, Spin("CircleRingPrototype2").SpinHealth, 1);
+        Assert.Equal(Color.red, Bar("HealthBarRed").color);
+        Assert.Equal(Color.cyan, Bar("HealthBarBlue").color);
+        Assert.False(Get<UnityEngine.UI.Image>("EffectPanel").enabled);
+        Assert.Null(GameObject.Find("Fire(Clone)"));
+    }
+
+    [Fact]
+    public void HealthGivesTheTaker450()
+    {
+        Battle();
+        Spin("CircleRingPrototype2").SpinHealth = 2000;
+        Spawn("Health", 5, 0);
+        Run("wait 1");
+        Assert.Equal(2450 - 10f / 60, Spin("CircleRingPrototype2").SpinHealth, 2);
+        Assert.Null(GameObject.Find("Health(Clone)"));
+    }
+
+    [Fact]
+    public void SlowTimeHalvesTimeForTenRealSecondsWhileTheBattleClockRunsScaled()
+    {
+        Battle();
+        Run("wait 30");
+        Spawn("SlowTime", -5, 0);
+        string before = Text("TimerText");
+        Run("wait 1");
+        Assert.Equal(0.5f, Time.timeScale);
+        Assert.Equal(new Color(0, 0, 0, 0.4f), Get<UnityEngine.UI.Image>("EffectPanel").color);
+        Run("wait 599");
+        Assert.Equal(0.5f, Time.timeScale);
+        Run("wait 1");
+        Assert.Equal(1, Time.timeScale);
+        Assert.False(Get<UnityEngine.UI.Image>("EffectPanel").enabled);
+        Assert.Equal(5, int.Parse(before.Substring(16)) - int.Parse(Text("TimerText").Substring(16)));
+    }
+}
+
+public class HazardAndSpawnerTests
+{
+    [Fact]
+    public void HazardsDrainFiftyASecondAndTintTheBarUntilTheTopLeaves()
+    {
+        Battle();
+        float health1 = Spin("CircleRingPrototype1").SpinHealth, health2 = Spin("CircleRingPrototype2").SpinHealth;
+        Place("CircleRingPrototype1", -10, -7);
+        Place("CircleRingPrototype2", 10, 7);
+        Run("wait 61");
+        Assert.Equal(Color.yellow, Bar("HealthBarRed").color);
+        Assert.Equal(Color.blue, Bar("HealthBarBlue").color);
+        Assert.Equal(health1 - 50 - 61 * 10f / 60, Spin("CircleRingPrototype1").SpinHealth, 2);
+        Assert.Equal(health2 - 50 - 61 * 10f / 60, Spin("CircleRingPrototype2").SpinHealth, 2);
+        Place("CircleRingPrototype1", -5, 0);
+        Place("CircleRingPrototype2", 5, 0);
+        Run("wait 1");
+        Assert.Equal(Color.red, Bar("HealthBarRed").color);
+        Assert.Equal(Color.cyan, Bar("HealthBarBlue").color);
+    }
+
+    [Fact]
+    public void SpawnerRollsEveryTenSecondsAndSpawnsOnAOne()
+    {
+        string[] powerUps = { "Amplify", "Blur", "Fire", "Health", "Shield", "SlowTime" };
+        string[] points = { "(0.00, 8.00, 0.00)", "(0.00, -8.00, 0.00)", "(-12.00, 0.00, 0.00)", "(12.00, 0.00, 0.00)" };
+        Battle(spawns: true);
+        Run("wait 1");
+        int spawned = 0;
+        for (int round = 0; round < 30; round++)
+        {
+            Log.GetStringBuilder().Clear();
+            Spin("CircleRingPrototype1").SpinHealth = Spin("CircleRingPrototype2").SpinHealth = 3000;
+            // A roll, then 10 s, then the next frame's Update rolls again.
+            string screen = Run("wait 601");
+            string[] lines = Log.ToString().Split('\n');
+            string roll = Assert.Single(lines, line => line.StartsWith("Selection is ")).Trim();
+            Assert.Contains(roll, new[] { "Selection is 0", "Selection is 1", "Selection is 2" });
+            if (roll != "Selection is 1") continue;
+            int point = int.Parse(Assert.Single(lines, line => line.StartsWith("Position is ")).Substring(12));
+            int powerUp = int.Parse(Assert.Single(lines, line => line.StartsWith("Power Up is ")).Substring(12));
+            Assert.Contains(powerUps[powerUp] + "(Clone): " + points[point], screen);
+            spawned++;
+        }
+        Assert.InRange(spawned, 1, 29);
+    }
+}
