@@ -149,18 +149,10 @@ public static class Scenes
         Box("Lava", "Untagged", -10, -7, 4, 3).AddComponent<LavaDamageScript>();
         Box("Water", "Untagged", 10, 7, 4, 3).AddComponent<WaterDamageScript>();
 
-        GameObject redHolder = new GameObject("HealthBarRed");
-        GameObject redBar = new GameObject("HealthBar");
-        redBar.transform.SetParent(redHolder.transform);
-        redBar.AddComponent<Image>().color = Color.red;
-        HealthBar healthBar = redBar.AddComponent<HealthBar>();
+        HealthBar healthBar = Bar("HealthBarRed", Color.red).AddComponent<HealthBar>();
         healthBar.Top1 = topMove;
         healthBar.Top2 = topMove2;
-        GameObject blueHolder = new GameObject("HealthBarBlue");
-        GameObject blueBar = new GameObject("HealthBar");
-        blueBar.transform.SetParent(blueHolder.transform);
-        blueBar.AddComponent<Image>().color = Color.cyan;
-        HealthBar2 healthBar2 = blueBar.AddComponent<HealthBar2>();
+        HealthBar2 healthBar2 = Bar("HealthBarBlue", Color.cyan).AddComponent<HealthBar2>();
         healthBar2.Top1 = topMove;
         healthBar2.Top2 = topMove2;
         new GameObject("EffectPanel").AddComponent<Image>().enabled = false;
@@ -195,6 +187,15 @@ public static class Scenes
         BindingFlags field = BindingFlags.Instance | BindingFlags.NonPublic;
         typeof(SpawnScript).GetField("SpawnPoints", field).SetValue(spawner, spawnPoints);
         typeof(SpawnScript).GetField("PowerUps", field).SetValue(spawner, powerUps);
+    }
+
+    // A holder with an image child named HealthBar.
+    static GameObject Bar(string holder, Color color)
+    {
+        GameObject bar = new GameObject("HealthBar");
+        bar.transform.SetParent(new GameObject(holder).transform);
+        bar.AddComponent<Image>().color = color;
+        return bar;
     }
 
     static GameObject Top(GameObject holder, string name, float x)

@@ -113,12 +113,7 @@ public class SpinTests
         Battle("BastionSceneAI");
         Get<AIMove>("CircleRingPrototype2").enabled = false;
         Spin("CircleRingPrototype2").SpinHealth = 0;
-        Run("wait 1");
-        Assert.Equal("Player 1 wins!", Text("TimerText"));
-        Run("wait 179");
-        Assert.NotNull(GameObject.Find("GameController"));
-        Run("wait 1");
-        Assert.Equal("Main Menu", Text("MainMenu"));
+        WinThenMenu("Player 1 wins!");
     }
 }
 
@@ -134,12 +129,7 @@ public class ClockAndHudTests
         Spin("CircleRingPrototype2").SpinHealth = 2200;
         Run("wait 11939");
         Assert.Equal("Time Remaining: 1", Text("TimerText"));
-        Run("wait 1");
-        Assert.Equal("Player 1 wins!", Text("TimerText"));
-        Run("wait 179");
-        Assert.NotNull(GameObject.Find("GameController"));
-        Run("wait 1");
-        Assert.Equal("Main Menu", Text("MainMenu"));
+        WinThenMenu("Player 1 wins!");
     }
 
     [Fact]

@@ -78,6 +78,17 @@ static class Play
         return screen;
     }
 
+    // In the next frame the winner shows, and the menu follows 3 real seconds (180 frames) later.
+    public static void WinThenMenu(string winner)
+    {
+        Run("wait 1");
+        Assert.Equal(winner, Text("TimerText"));
+        Run("wait 179");
+        Assert.NotNull(GameObject.Find("GameController"));
+        Run("wait 1");
+        Assert.Equal("Main Menu", Text("MainMenu"));
+    }
+
     public static int Count(string screen, string name) => screen.Split('\n').Count(line => line.StartsWith(name + ":"));
 
     // What the screen shows for the named object, or null where it shows nothing.
