@@ -40,9 +40,9 @@ namespace UnityEngine
             {
                 if (!o.activeSelf || o.destroyed) return;
                 found.Add(o);
-                foreach (Transform child in o.transform.children.ToList()) Walk(child.gameObject);
+                foreach (Transform child in o.transform.children) Walk(child.gameObject);
             }
-            foreach (GameObject root in roots.ToList()) Walk(root);
+            foreach (GameObject root in roots) Walk(root);
             return found;
         }
 
