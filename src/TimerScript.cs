@@ -37,8 +37,6 @@ public class TimerScript : MonoBehaviour
         {
             TimeLeft = 0.0f;//Freeze 0
 
-            // On equal health neither branch runs, so the clock stays at 0 and no scene change
-            // happens.
             if (Cir1HP > Cir2HP) //If player 1's top has more health than the other
             {
                 TimerText.text = "Player 1 wins!"; //Player 1 wins
@@ -49,6 +47,11 @@ public class TimerScript : MonoBehaviour
             else if(Cir1HP < Cir2HP)//If player 2's top has more health than the other
             {
                 TimerText.text = "Player 2 wins!"; //Player 2 wins
+                StartCoroutine("ChangeLevel"); //Change scene after period
+            }
+            else //If both tops have the same health
+            {
+                TimerText.text = "Draw!"; //Nobody wins
                 StartCoroutine("ChangeLevel"); //Change scene after period
             }
         }

@@ -119,17 +119,20 @@ public class SpinTests
 
 public class ClockAndHudTests
 {
-    [Fact]
-    public void BattleClockCountsDownAndTheHealthierTopWins()
+    [Theory]
+    [InlineData(3000f, "Player 1 wins!")]
+    [InlineData(2200f, "Draw!")]
+    public void BattleClockCountsDownAndTheHealthierTopWins(float health1, string result)
     {
         Battle();
         Assert.Equal("Time Remaining: 200", Text("TimerText"));
         Run("wait 61");
         Assert.Equal("Time Remaining: 199", Text("TimerText"));
+        Spin("CircleRingPrototype1").SpinHealth = health1;
         Spin("CircleRingPrototype2").SpinHealth = 2200;
         Run("wait 11939");
         Assert.Equal("Time Remaining: 1", Text("TimerText"));
-        WinThenMenu("Player 1 wins!");
+        WinThenMenu(result);
     }
 
     [Fact]
