@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -75,9 +76,14 @@ public class NewMoveScript1 : MonoBehaviour
             GameObject.Find("TopMove").GetComponent<NewMoveScript1>().enabled = false;
             topRigidbody2D.velocity = new Vector2(0, 0);
             WinnerText.text = "Player 2 Wins!";
-            // Application.Quit has no effect in the Editor, so the winner text stays on screen
-            // while testing.
-            Application.Quit();
+            StartCoroutine(Quit()); //quits once the winner text has been shown
         }
+    }
+
+    IEnumerator Quit()
+    {
+        // Realtime wait, as for the other result screens, so the winner text is seen first.
+        yield return new WaitForSecondsRealtime(3);
+        Application.Quit();
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -73,7 +74,14 @@ public class NewMoveScript2 : MonoBehaviour
             GameObject.Find("TopMove2").GetComponent<NewMoveScript2>().enabled = false;
             topRigidbody2D.velocity = new Vector2(0, 0);
             WinnerText.text = "Player 1 Wins!";
-            Application.Quit();
+            StartCoroutine(Quit()); //quits once the winner text has been shown
         }
+    }
+
+    IEnumerator Quit()
+    {
+        // Realtime wait, as for the other result screens, so the winner text is seen first.
+        yield return new WaitForSecondsRealtime(3);
+        Application.Quit();
     }
 }

@@ -69,10 +69,15 @@ public class SteeringTests
         Battle();
         Get<Rigidbody2D>(top).velocity = new Vector2(3, 3);
         Spin(top).SpinHealth = 0;
-        Run("wait 5");
+        Run("wait 1");
         Assert.Equal(winner, Text("WinnerText"));
         Assert.Equal(new Vector2(), Get<Rigidbody2D>(top).velocity);
         Assert.False(Get<MonoBehaviour>(holder).enabled);
+        // The winner text shows for 3 real seconds before the game quits.
+        Run("wait 179");
+        Assert.Equal(winner, Text("WinnerText"));
+        Assert.False(Application.quitRequested);
+        Run("wait 1");
         Assert.True(Application.quitRequested);
     }
 }
