@@ -45,19 +45,20 @@ public class AmplifyScript : MonoBehaviour
     IEnumerator AmplifyEffect1()
     {
         Debug.Log("Top1 Damage Amped");
-        // The +50 is never taken back, so Damage stays raised after the pickup is gone.
-        Top1.GetComponentInChildren<CollisionScript>().Damage += 50;
+        Top1.GetComponentInChildren<CollisionScript>().BonusDamage += 50;
 
         yield return new WaitForSeconds(10); //after time passes is goes back to normal
+        Top1.GetComponentInChildren<CollisionScript>().BonusDamage -= 50;
         Destroy(gameObject);
     }
     IEnumerator AmplifyEffect2()
     {
         Debug.Log("Top2 Damage Amped");
         // The second top uses CollisionScript1, while the first top uses CollisionScript.
-        Top2.GetComponentInChildren<CollisionScript1>().Damage += 50;
+        Top2.GetComponentInChildren<CollisionScript1>().BonusDamage += 50;
 
         yield return new WaitForSeconds(10); //after time passes is goes back to normal
+        Top2.GetComponentInChildren<CollisionScript1>().BonusDamage -= 50;
         Destroy(gameObject);
     }
 

@@ -11,6 +11,7 @@ public class CollisionScript : MonoBehaviour {
 
     //These public variables are assigned in the inspector
     public float Damage;
+    public float BonusDamage; //raised by the amplify pickup; Damage falls back to it between hits
     bool Hitting;
     public Text DamageDisplay;
 
@@ -24,10 +25,10 @@ public class CollisionScript : MonoBehaviour {
 
     // Update is called once per frame
     void Update(){
-        // Damage is cleared every frame outside the 0.3 s hit window, so only hits that land
-        // inside one window stack up.
+        // Damage falls back to the bonus every frame outside the 0.3 s hit window, so only hits
+        // that land inside one window stack up.
         if (!Hitting) {
-            Damage = 0;
+            Damage = BonusDamage;
         }
     }
 

@@ -11,6 +11,7 @@ public class CollisionScript1 : MonoBehaviour {
 
     //These public variables are assigned in the inspector
     public float Damage;
+    public float BonusDamage; //raised by the amplify pickup; Damage falls back to it between hits
     bool Hitting;
     public Text DamageDisplay;
     public GameObject Sparks;
@@ -24,9 +25,9 @@ public class CollisionScript1 : MonoBehaviour {
 
     // Update is called once per frame
     void Update(){
-        // Clears Damage between hits so stacking only happens within one 0.3 s window.
+        // Resets Damage to the bonus between hits so stacking only happens within one 0.3 s window.
         if (!Hitting) {
-            Damage = 0;
+            Damage = BonusDamage;
         }
     }
 

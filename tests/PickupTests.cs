@@ -38,20 +38,19 @@ public class PickupTests
 public class PickupEffectTests
 {
     [Fact]
-    public void AmplifyAddsFiftyDamageToTheTakerAndIsGoneTenSecondsLater()
+    public void AmplifyAddsFiftyToTheTakersHitsForTenSecondsAndIsThenGone()
     {
         Battle();
-        // Touching the second top keeps the hit window open, so the collision script's own reset
-        // does not clear Damage at once.
-        Place("CircleRingPrototype1", 4.5f, 0);
-        Spawn("Amplify", 4.5f, 0);
+        Spawn("Amplify", 5, 0);
         string screen = Run("wait 1");
-        Assert.Equal(50, Get<CollisionScript>("CircleRingPrototype1").Damage);
         Assert.Null(Line(screen, "Amplify(Clone)"));
-        Run("wait 599");
+        Run("wait 60");
+        Assert.Equal("Damage Dealt: 60", Line(Hit("CircleRingPrototype2", "CircleRingPrototype1", 10, 0), "DamageDisplay"));
+        Run("wait 537");
         Assert.NotNull(GameObject.Find("Amplify(Clone)"));
         Run("wait 1");
         Assert.Null(GameObject.Find("Amplify(Clone)"));
+        Assert.Equal("Damage Dealt: 10", Line(Hit("CircleRingPrototype2", "CircleRingPrototype1", 10, 0), "DamageDisplay"));
     }
 
     [Fact]
