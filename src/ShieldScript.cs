@@ -45,15 +45,15 @@ public class ShieldScript : MonoBehaviour
     {
         // Players are told apart by the collider object's name, so renaming the ring objects
         // silently disables the pickup.
-        if (Collide.gameObject.tag == "Tops" && Collide.gameObject.name == "CircleRingPrototype1")//if player 1's beyblade touches the shield
+        if (Collide.gameObject.tag == "Tops" && Collide.gameObject.name == "CircleRingPrototype1" && Spawned == true)//if player 1's beyblade touches the shield
         {
             StartCoroutine("TopOneShield"); //Call coroutine TopOneShield
             Spawned = false;
             // Only the sprite is hidden; the object must stay alive until the coroutine finishes,
-            // and its trigger stays active, so a second touch starts another shield coroutine.
+            // and its trigger stays active, so the Spawned check lets only the first touch count.
             this.GetComponent<SpriteRenderer>().enabled = false; //Disable sprite visibilty
         }
-        else if (Collide.gameObject.tag == "Tops" && Collide.gameObject.name == "CircleRingPrototype2") //if player 2's beyblade touches the shield
+        else if (Collide.gameObject.tag == "Tops" && Collide.gameObject.name == "CircleRingPrototype2" && Spawned == true) //if player 2's beyblade touches the shield
         {
             StartCoroutine("TopTwoShield"); //Call coroutine TopTwoShield
             Spawned = false;

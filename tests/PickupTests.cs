@@ -27,11 +27,17 @@ public class PickupTests
         Run("wait 1");
         Assert.Equal(Color.magenta, Bar("HealthBarRed").color);
         Assert.True(Get<ShieldScript>("Shield(Clone)").Top1Shield);
-        Run("wait 599");
+        // The taken shield is hidden: the other top touching it gets nothing.
+        Place("Shield(Clone)", 5, 0);
+        Run("wait 1");
+        Assert.Equal(Color.cyan, Bar("HealthBarBlue").color);
+        Assert.False(Get<ShieldScript>("Shield(Clone)").Top2Shield);
+        Run("wait 598");
         Assert.Equal(Color.magenta, Bar("HealthBarRed").color);
         Run("wait 1");
         Assert.Equal(Color.red, Bar("HealthBarRed").color);
         Assert.Null(GameObject.Find("Shield(Clone)"));
+        Assert.Equal(Color.cyan, Bar("HealthBarBlue").color);
     }
 }
 
