@@ -4,7 +4,7 @@ using UnityEngine;
 
 
 /// <summary>
-/// Freeze power: while Q is held and FreezeSelected is set, it freezes the second top for 6
+/// Freeze power: when Q is pressed and FreezeSelected is set, it freezes the second top for 6
 /// seconds.
 /// </summary>
 public class PowerScript : MonoBehaviour
@@ -25,10 +25,9 @@ public class PowerScript : MonoBehaviour
         var damage1 = Top2.GetComponentInChildren<CollisionScript1>().Damage;
 
 
-        if(Input.GetKey("q") && FreezeSelected == true)
+        if(Input.GetKeyDown("q") && FreezeSelected == true)
         {
-            // Holding Q starts a new coroutine every frame, and each one releases the body 6 seconds
-            // later.
+            // One freeze for each press, however long Q is held.
             StartCoroutine(FreezePower());
             
         }

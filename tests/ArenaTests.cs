@@ -34,6 +34,9 @@ public class FreezeTests
     {
         Battle();
         Vector3 start = Position("CircleRingPrototype2");
+        // Holding Q freezes once: nothing from that hold cuts the next press's freeze short.
+        Run("hold q 60");
+        Run("wait 305");
         Run("hold q 1");
         Run("hold up 60");
         Assert.Equal(start, Position("CircleRingPrototype2"));

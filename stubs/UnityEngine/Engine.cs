@@ -82,6 +82,7 @@ namespace UnityEngine
                 pendingScene = null;
                 SceneManagement.SceneManager.scenes[scene]();
             }
+            Input.EndFrame();
         }
 
         static bool Runs(MonoBehaviour script) => script.started && script.enabled && script.gameObject.activeInHierarchy;
@@ -222,6 +223,7 @@ namespace UnityEngine
     public static class Input
     {
         static readonly HashSet<string> held = new HashSet<string>();
+        static HashSet<string> heldLastFrame = new HashSet<string>();
 
         // Each axis: the keys that push it to -1, then those that push it to 1.
         static readonly Dictionary<string, (string[], string[])> axes = new Dictionary<string, (string[], string[])>
@@ -235,6 +237,11 @@ namespace UnityEngine
         };
 
         public static bool GetKey(string name) => held.Contains(name);
+
+        // True in the frame the key goes down.
+        public static bool GetKeyDown(string name) => held.Contains(name) && !heldLastFrame.Contains(name);
+
+        internal static void EndFrame() => heldLastFrame = new HashSet<string>(held);
 
         public static float GetAxis(string axisName)
         {
