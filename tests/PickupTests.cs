@@ -150,6 +150,8 @@ public class HazardAndSpawnerTests
         string[] powerUps = { "Amplify", "Blur", "Fire", "Health", "Shield", "SlowTime" };
         string[] points = { "(0.00, 8.00, 0.00)", "(0.00, -8.00, 0.00)", "(-12.00, 0.00, 0.00)", "(12.00, 0.00, 0.00)" };
         Battle(spawns: true);
+        // 30 rolls outlast the 200 s clock: stop it, so that the battle goes on.
+        Get<TimerScript>("GameController").enabled = false;
         Run("wait 1");
         int spawned = 0;
         for (int round = 0; round < 30; round++)
