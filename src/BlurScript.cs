@@ -26,14 +26,13 @@ public class BlurScript : MonoBehaviour
     private void Update()
     {
         // Adding to the public speed fields has no effect past this frame, because NewMoveScript
-        // overwrites them from velocity on every frame. If both flags are set, only the first top
-        // is handled.
+        // overwrites them from velocity on every frame.
         if (Top1Fast == true)
         {
             Top1.GetComponent<NewMoveScript1>().MovementSpeedX += 1000;
             Top1.GetComponent<NewMoveScript1>().MovementSpeedY += 1000;
         }
-        else if (Top2Fast == true)
+        if (Top2Fast == true)
         {
             Top2.GetComponent<NewMoveScript2>().MovementSpeedX += 1000;
             Top2.GetComponent<NewMoveScript2>().MovementSpeedY += 1000;

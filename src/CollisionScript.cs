@@ -79,7 +79,7 @@ public class CollisionScript : MonoBehaviour {
                 StartCoroutine (SparkCreate(Collider));
                 StartCoroutine(SparkCreate(Collider));
             }
-            else if (TopDamage>=30 && TopDamage <40){
+            else if (TopDamage>=30 && TopDamage <45){
                 Shake.CamShake2();
                 StartCoroutine (SparkCreate(Collider));
                 StartCoroutine(SparkCreate(Collider));
@@ -122,7 +122,7 @@ public class CollisionScript : MonoBehaviour {
             if (SelfDamage >= 25 && SelfDamage < 30){
                 Shake.CamShake ();
             }
-            else if (SelfDamage>=30 && SelfDamage <40){
+            else if (SelfDamage>=30 && SelfDamage <45){
                 Shake.CamShake2();
             }
             else if (SelfDamage >=45){

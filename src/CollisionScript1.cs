@@ -69,13 +69,12 @@ public class CollisionScript1 : MonoBehaviour {
             Top2.GetComponent <SpinScript> ().SpinHealth -= TopDamage;
             DamageDisplay.text = "Damage Dealt: " + TopDamage;
 
-            // A total between 40 and 45 triggers nothing.
             if (TopDamage >= 25 && TopDamage < 30){
                 Shake.CamShake ();
                 StartCoroutine (SparkCreate(Collider));
                 StartCoroutine(SparkCreate(Collider));
             }
-            else if (TopDamage>=30 && TopDamage <40){
+            else if (TopDamage>=30 && TopDamage <45){
                 Shake.CamShake2();
                 StartCoroutine (SparkCreate(Collider));
                 StartCoroutine(SparkCreate(Collider));
@@ -118,7 +117,7 @@ public class CollisionScript1 : MonoBehaviour {
             if (SelfDamage >= 25 && SelfDamage < 30){
                 Shake.CamShake ();
             }
-            else if (SelfDamage>=30 && SelfDamage <40){
+            else if (SelfDamage>=30 && SelfDamage <45){
                 Shake.CamShake2();
             }
             else if (SelfDamage >=45){

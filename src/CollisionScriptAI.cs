@@ -68,14 +68,12 @@ public class CollisionScriptAI : MonoBehaviour {
             Top2.GetComponent <SpinScript> ().SpinHealth -= TopDamage;
             DamageDisplay.text = "Damage Dealt: " + TopDamage;
 
-            // Damage from 40 up to just under 45 matches none of these ranges, so it gives no
-            // shake and no sparks.
             if (TopDamage >= 25 && TopDamage < 30){
                 Shake.CamShake ();
                 StartCoroutine (SparkCreate(Collider));
                 StartCoroutine(SparkCreate(Collider));
             }
-            else if (TopDamage>=30 && TopDamage <40){
+            else if (TopDamage>=30 && TopDamage <45){
                 Shake.CamShake2();
                 StartCoroutine (SparkCreate(Collider));
                 StartCoroutine(SparkCreate(Collider));
@@ -119,7 +117,7 @@ public class CollisionScriptAI : MonoBehaviour {
             if (SelfDamage >= 25 && SelfDamage < 30){
                 Shake.CamShake ();
             }
-            else if (SelfDamage>=30 && SelfDamage <40){
+            else if (SelfDamage>=30 && SelfDamage <45){
                 Shake.CamShake2();
             }
             else if (SelfDamage >=45){
