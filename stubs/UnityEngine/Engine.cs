@@ -223,7 +223,7 @@ namespace UnityEngine
     public static class Input
     {
         static readonly HashSet<string> held = new HashSet<string>();
-        static HashSet<string> heldLastFrame = new HashSet<string>();
+        static readonly HashSet<string> heldLastFrame = new HashSet<string>();
 
         // Each axis: the keys that push it to -1, then those that push it to 1.
         static readonly Dictionary<string, (string[], string[])> axes = new Dictionary<string, (string[], string[])>
@@ -241,7 +241,11 @@ namespace UnityEngine
         // True in the frame the key goes down.
         public static bool GetKeyDown(string name) => held.Contains(name) && !heldLastFrame.Contains(name);
 
-        internal static void EndFrame() => heldLastFrame = new HashSet<string>(held);
+        internal static void EndFrame()
+        {
+            heldLastFrame.Clear();
+            heldLastFrame.UnionWith(held);
+        }
 
         public static float GetAxis(string axisName)
         {
